@@ -62,11 +62,9 @@ public class del_class{
                 //ファイルの最終更新日
                 DateTime start = File.GetLastWriteTime(path);
                 TimeSpan span = time_now - start;
-                // Rounding makes the cutoff half a day, not a full day: a file last written 12
-                // hours or more ago rounds to 1 and is skipped, while one written 11 hours ago
-                // rounds to 0 and goes ahead. A write time in the future gives a negative span and
-                // is never skipped.
-                int day = (int)Math.Round(span.TotalDays);
+                // Whole days only: a file last written a full day ago or more is skipped. A write
+                // time in the future gives a negative span and is never skipped.
+                int day = span.Days;
                 if (day > 0) {
                     this._Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + ":1日以上前の古いファイルなので削除しません。", 2);
                     return;
@@ -140,9 +138,8 @@ public class del_class{
                 //ファイルの最終更新日
                 DateTime start = File.GetLastWriteTime(path);
                 TimeSpan span = time_now - start;
-                // Same half-day rounding as in del: 0.5 days or older rounds up to 1 and the move
-                // is skipped.
-                int day = (int)Math.Round(span.TotalDays);
+                // Same whole-day rule as in del.
+                int day = span.Days;
                 if (day > 0) {
                     this._Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + ":1日以上前の古いファイルなので移動しません。", 2);
                     return;
@@ -182,9 +179,8 @@ public class del_class{
                 //ファイルの最終更新日
                 DateTime start = File.GetLastWriteTime(path);
                 TimeSpan span = time_now - start;
-                // Same half-day rounding as in del: 0.5 days or older rounds up to 1 and the copy
-                // is skipped.
-                int day = (int)Math.Round(span.TotalDays);
+                // Same whole-day rule as in del.
+                int day = span.Days;
                 if (day > 0) {
                     this._Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + ":1日以上前の古いファイルなのでコピーしません。", 2);
                     return;

@@ -68,7 +68,7 @@ namespace file_touroku
                 //フォルダだったら
                 if (Directory.Exists(@get_tex1))
                 {
-                    files_Arraylists = folder_get(@get_tex1);
+                    files_Arraylists.AddRange(folder_get(@get_tex1));
                 }
                 if (_Form1.stop_flag == false)
                 {

@@ -183,9 +183,8 @@ namespace file_touroku
           {
            worktime = worktime +  ts.Seconds.ToString() + "秒";
           } 
-         // Milliseconds are shown only when the seconds part is non-zero; a 1.250 second run shows
-         // "1秒250ミリ秒".
-         if (ts.Seconds != 0)
+         // Milliseconds are shown when they are not zero; a 1.250 second run shows "1秒250ミリ秒".
+         if (ts.Milliseconds != 0)
          {
            worktime = worktime +ts.Milliseconds.ToString() + "ミリ秒";
          } 
