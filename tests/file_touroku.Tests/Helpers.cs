@@ -54,6 +54,16 @@ namespace file_touroku.Tests
             return path;
         }
 
+        /// <summary>A folder holding a.png, its copy b.png and a different c.png.</summary>
+        protected string Duplicates(string name = "one")
+        {
+            string dir = Folder(name);
+            Picture(Path.Combine(dir, "a.png"), 0);
+            File.Copy(Path.Combine(dir, "a.png"), Path.Combine(dir, "b.png"));
+            Picture(Path.Combine(dir, "c.png"), 1);
+            return dir;
+        }
+
         /// <summary>
         /// Draws picture kind 0 (a black circle) or 1 (a black top-right quarter) on white.
         /// </summary>

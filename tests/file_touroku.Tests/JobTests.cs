@@ -12,16 +12,6 @@ namespace file_touroku.Tests
     /// </summary>
     public class JobTests : FormTest
     {
-        /// <summary>A folder holding a.png, its copy b.png and a different c.png.</summary>
-        private string Duplicates(string name = "one")
-        {
-            string dir = Folder(name);
-            Picture(Path.Combine(dir, "a.png"), 0);
-            File.Copy(Path.Combine(dir, "a.png"), Path.Combine(dir, "b.png"));
-            Picture(Path.Combine(dir, "c.png"), 1);
-            return dir;
-        }
-
         [Fact]
         public void MainOpensTheWindow()
         {

@@ -17,16 +17,6 @@ namespace file_touroku.Tests
             return string.Join(",", Rows().Select(r => Path.GetFileName(r.path) + (r.ticked ? "+" : "-")));
         }
 
-        /// <summary>a.png, its copy b.png and a different c.png.</summary>
-        private string Duplicates()
-        {
-            string dir = Folder("one");
-            Picture(Path.Combine(dir, "a.png"), 0);
-            File.Copy(Path.Combine(dir, "a.png"), Path.Combine(dir, "b.png"));
-            Picture(Path.Combine(dir, "c.png"), 1);
-            return dir;
-        }
-
         [Theory]
         [InlineData("radioButton16")]
         [InlineData("radioButton15")]
