@@ -131,6 +131,9 @@ namespace file_touroku.Tests
             }
         }
 
+        /// <summary>The file names of the grid rows, sorted.</summary>
+        protected string[] RowNames() => Rows().Select(r => Path.GetFileName(r.path)).OrderBy(n => n).ToArray();
+
         /// <summary>(path, ticked) of each grid row, in order.</summary>
         protected List<(string path, bool ticked)> Rows() =>
             Form.dataGridView1.Rows.Cast<DataGridViewRow>().Select(r => ((string)r.Cells[2].Value, (bool)r.Cells[0].Value)).ToList();

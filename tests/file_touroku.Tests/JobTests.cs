@@ -12,6 +12,15 @@ namespace file_touroku.Tests
     /// </summary>
     public class JobTests : FormTest
     {
+        /// <summary>Folders first and second, each holding the same a.png.</summary>
+        private (string, string) SamePictureInTwoFolders()
+        {
+            string first = Folder("first"), second = Folder("second");
+            Picture(Path.Combine(first, "a.png"), 0);
+            Picture(Path.Combine(second, "a.png"), 0);
+            return (first, second);
+        }
+
         [Fact]
         public void MainOpensTheWindow()
         {
@@ -31,16 +40,14 @@ namespace file_touroku.Tests
             string dir = Duplicates();
             Form.comboBox1.Text = dir;
             Click("button1");
-            Assert.Equal(new[] { "a.png", "b.png" }, Rows().Select(r => Path.GetFileName(r.path)).OrderBy(n => n));
+            Assert.Equal(new[] { "a.png", "b.png" }, RowNames());
             Assert.Equal(new[] { false, true }, Rows().Select(r => r.ticked));
         }
 
         [Fact]
         public void StartSearchesTheFoldersOfTextBox12Together()
         {
-            string first = Folder("first"), second = Folder("second");
-            Picture(Path.Combine(first, "a.png"), 0);
-            Picture(Path.Combine(second, "a.png"), 0);
+            var (first, second) = SamePictureInTwoFolders();
             Form.radioButton20.Checked = true;
             Form.textBox12.Text = first + Environment.NewLine + second;
             Click("button1");
@@ -50,9 +57,7 @@ namespace file_touroku.Tests
         [Fact]
         public void ScannedFoldersAreRememberedAndSearchedTogether()
         {
-            string first = Folder("first"), second = Folder("second");
-            Picture(Path.Combine(first, "a.png"), 0);
-            Picture(Path.Combine(second, "a.png"), 0);
+            var (first, second) = SamePictureInTwoFolders();
             Form.checkBox4.Checked = true;
             foreach (string dir in new[] { first, second, first })
             {
@@ -77,7 +82,7 @@ namespace file_touroku.Tests
             File.WriteAllLines("folder.txt", new[] { first, second });
             Grid((Path.Combine(first, "old.png"), true));
             Click("button3");
-            Assert.Equal(new[] { "a.png", "b.png", "c.png", "d.png" }, Rows().Select(r => Path.GetFileName(r.path)).OrderBy(n => n));
+            Assert.Equal(new[] { "a.png", "b.png", "c.png", "d.png" }, RowNames());
             Assert.All(Rows().Take(2), r => Assert.StartsWith(first, r.path));
         }
 
@@ -120,7 +125,7 @@ namespace file_touroku.Tests
             typeof(Form1).GetMethod("Form1_DragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(Form, new object[] { Form, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
             WaitFor(() => Form.end_flag);
-            Assert.Equal(new[] { "a.png", "x.png" }, Rows().Select(r => Path.GetFileName(r.path)).OrderBy(n => n));
+            Assert.Equal(new[] { "a.png", "x.png" }, RowNames());
         }
 
         [Fact]

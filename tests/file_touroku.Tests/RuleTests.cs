@@ -25,7 +25,8 @@ namespace file_touroku.Tests
         public void HashKindsListingsAndParallelHashingFindTheCopies(string option)
         {
             Check(option);
-            Assert.Equal(new[] { "a.png", "b.png" }, Scan(Duplicates()).Split(',').Select(r => r.TrimEnd('+', '-')).OrderBy(n => n));
+            Scan(Duplicates());
+            Assert.Equal(new[] { "a.png", "b.png" }, RowNames());
         }
 
         [Theory]
