@@ -1715,6 +1715,13 @@ namespace file_touroku
                 _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
             }
 
+            //背景アニメを止める。
+            if (_Form1.checkBox5.Checked == true)
+            {
+                //Formの上にあるコントロールを操作できるInvoke()なので、スレッドセーフ
+                _Form1.Invoke(new del_gif_anime(_Form1.gif_anime_func));
+            }
+
             _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "終わりました。", 2);
 
             //終了フラグ

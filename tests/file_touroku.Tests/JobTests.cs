@@ -81,9 +81,11 @@ namespace file_touroku.Tests
             File.Copy(Path.Combine(first, "a.png"), Path.Combine(second, "a.png"));
             File.WriteAllLines("folder.txt", new[] { first, second });
             Grid((Path.Combine(first, "old.png"), true));
+            Form.checkBox5.Checked = true;
             Click("button3");
             Assert.Equal(new[] { "a.png", "b.png", "c.png", "d.png" }, RowNames());
             Assert.All(Rows().Take(2), r => Assert.StartsWith(first, r.path));
+            Assert.False(Control<PictureBox>("pictureBox1").Visible);
         }
 
         [Fact]
