@@ -77,8 +77,7 @@ public class del_class{
                 try {
                     // The protect box text is used as a regular expression, not a folder name, and
                     // is matched anywhere in the full path without regard to case. If the pattern
-                    // is invalid, the error is shown and the file is still processed, so a bad
-                    // pattern protects nothing.
+                    // is invalid, the error is shown and the file is left alone.
                     var r = new Regex(pattern, RegexOptions.IgnoreCase);
                     if (r.IsMatch(path)) {
                         //プロテクトフォルダ内にあった場合はスルー
@@ -87,6 +86,7 @@ public class del_class{
                     }
                 } catch (System.Exception er) {
                     this._Form1.Invoke(new del_mes(_Form1.mes1_kansu), er.Message, 2);
+                    return;
                     }
                 }
             //削除します
@@ -100,13 +100,13 @@ public class del_class{
                     File.Delete(path);
                 } catch (System.Exception er) {
                     this._Form1.Invoke(new del_mes(_Form1.mes1_kansu), er.Message, 2);
+                    return;
                 }
             } else {
                 //ごみ箱に移動
                 FileSystem.DeleteFile(path, UIOption.OnlyErrorDialogs, RecycleOption.SendToRecycleBin);
             }
-            // The log line is written after the delete attempt whether or not it succeeded,
-            // because a failed File.Delete is only reported and execution carries on.
+            // The log line is written only after the delete went through.
             if (_Form1.checkBox6.Checked == true) {
                 //ログを取る。
                 //先にストリーム宣言しとく。
@@ -150,8 +150,8 @@ public class del_class{
                 //プロテクトフォルダが含まれる場合、動かさない。
                 string pattern = _Form1.textBox8.Text;
                 try {
-                    // Same regex check as in del. If the pattern does not compile, the move still
-                    // goes ahead after the error message.
+                    // Same regex check as in del. If the pattern does not compile, the error is
+                    // shown and the file is not moved.
                     var r = new Regex(pattern, RegexOptions.IgnoreCase);
                     if (r.IsMatch(path)) {
                         //プロテクトフォルダ内にあった場合はスルー
@@ -160,14 +160,15 @@ public class del_class{
                     }
                 } catch (System.Exception er) {
                     this._Form1.Invoke(new del_mes(_Form1.mes1_kansu), er.Message, 2);
+                    return;
                 }
             }
             //移動
             this._Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + "を移動します。", 2);
             try {
                File.Move(path, after_path);
-                } catch (System.Exception) {
-
+                } catch (System.Exception er) {
+                    this._Form1.Invoke(new del_mes(_Form1.mes1_kansu), er.Message, 2);
             }
         }
 
@@ -190,8 +191,8 @@ public class del_class{
             this._Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + "を" + after_path + "にコピーします。", 2);
             try {
                 File.Copy(path, after_path);
-            } catch (System.Exception) {
-
+            } catch (System.Exception er) {
+                this._Form1.Invoke(new del_mes(_Form1.mes1_kansu), er.Message, 2);
             }
             }
         public void copy_func() {

@@ -137,14 +137,33 @@ namespace file_touroku.Tests
             Assert.Contains("プロテクトで守られたフォルダ内のファイル", Messages);
         }
 
-        [Fact]
-        public void InvalidProtectPatternIsReportedAndProtectsNothing()
+        [Theory]
+        [InlineData("button6")]
+        [InlineData("button7")]
+        public void InvalidProtectPatternIsReportedAndKeepsTheFile(string button)
         {
             Ticked("keep.png");
             Form.checkBox11.Checked = true;
             Form.textBox8.Text = "[";
-            Click("button7", true);
-            Assert.Empty(Names(source));
+            Click(button, true);
+            Assert.Equal(new[] { "keep.png" }, Names(source));
+            Assert.Empty(Names(target));
+            Assert.DoesNotContain("keep.pngを", Messages);
+        }
+
+        [Theory]
+        [InlineData("button5")]
+        [InlineData("button6")]
+        public void FailedCopyOrMoveIsReported(string button)
+        {
+            Ticked("a.png");
+            // A folder where no file may be made, even by root.
+            Form.textBox3.Text = "/sys";
+            Click(button, true);
+            Assert.Equal(new[] { "a.png" }, Names(source));
+            string[] lines = Messages.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(3, lines.Length);
+            Assert.Contains("/sys", lines[1]);
         }
 
         [Fact]
