@@ -437,24 +437,10 @@ namespace file_touroku
                         //写真のファイルの情報
                         DateTime dateTime = DateTime.Now;
 
-                        //作成日取得
                         try
                         {
-                            //作成日を取得する。
-                            if (_Form1.checkBox3.Checked == true)
-                            {
-                                dateTime = File.GetCreationTime(path);
-                            }
-                            //アクセス日取得
-                            if (_Form1.checkBox3.Checked == true)
-                            {
-                                dateTime = File.GetLastAccessTime(path);
-                            }
                             //更新日取得
-                            if (_Form1.checkBox1.Checked == true)
-                            {
-                                dateTime = File.GetLastWriteTime(path);
-                            }
+                            dateTime = File.GetLastWriteTime(path);
                             string fileshelpText = Path.GetFileName(path);
                             var file = new FileInfo(path);
                             long up_file_size1 = file.Length;
@@ -503,7 +489,7 @@ namespace file_touroku
                         try
                         {
                             var file = new FileInfo(path);
-                            int size = (int)(file.Length);
+                            long size = file.Length;
 
                             dataRow["path"] = path;
                             dataRow["hash"] = get_hash2;
@@ -945,13 +931,13 @@ namespace file_touroku
             //
             try
             {
-                // If the text does not parse, percent_d stays 0, so every image with a similarity
-                // above 0 is copied.
+                // If the text does not parse, the error is shown and nothing is searched.
                 percent_d = Double.Parse(percent_str);
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
+                return;
             }
 
             if (!(File.Exists(path2)))
@@ -1004,11 +990,11 @@ namespace file_touroku
                 }
             }
 
-            // A reference hash of 0 is only reported. The search still runs and compares every
-            // file against 0.
+            // Without the reference hash there is nothing to compare with, so the search ends.
             if (imageHash2 == 0)
             {
                 _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "：ハッシュが取得できません。", 2);
+                return;
             }
 
             //スレッド用
@@ -1203,8 +1189,9 @@ namespace file_touroku
                                             //ファイルをコピーする。
                                             File.Copy(get_url, main_dir_path_kenkei);
                                         }
-                                        catch (Exception)
+                                        catch (Exception ex)
                                         {
+                                            _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
                                         }
                                     }
                                 }
@@ -1225,7 +1212,7 @@ namespace file_touroku
                         return;
                     }
 
-                    count2 += 1;
+                    System.Threading.Interlocked.Increment(ref count2);
 
                     //入力が文字か確認する。大文字小文字は無視する。
                     string moji_text1 = _Form1.textBox7.Text;
@@ -1330,8 +1317,9 @@ namespace file_touroku
                                             //ファイルをコピーする。
                                             File.Copy(get_url, main_dir_path_kenkei);
                                         }
-                                        catch (Exception)
+                                        catch (Exception ex)
                                         {
+                                            _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
                                         }
                                     }
                                 }
@@ -1506,7 +1494,7 @@ namespace file_touroku
                         else
                         {
                             //一時保存リストに代入する。
-                            hash_pair_lists.AddOrUpdate(get_url, main_hash_ulong, (key, value) => value + 1);
+                            hash_pair_lists.AddOrUpdate(get_url, main_hash_ulong, (key, value) => main_hash_ulong);
                         }
                     }
                 }
@@ -1521,7 +1509,7 @@ namespace file_touroku
                         return;
                     }
 
-                    count2 += 1;
+                    System.Threading.Interlocked.Increment(ref count2);
 
                     //入力が文字か確認する。大文字小文字は無視する。
                     string moji_text1 = _Form1.textBox7.Text;
@@ -1599,7 +1587,7 @@ namespace file_touroku
                         }
                         {
                             //一時保存リストに代入する。
-                            hash_pair_lists.AddOrUpdate(get_url, main_hash_ulong, (key, value) => value + 1);
+                            hash_pair_lists.AddOrUpdate(get_url, main_hash_ulong, (key, value) => main_hash_ulong);
                         }
                     }
                 });//foreachLoop Parallel.ForEachバリエーション。
@@ -1659,7 +1647,7 @@ namespace file_touroku
                         {
                             if (_Form1.stop_flag == false)
                             {
-                                return;
+                                break;
                             }
 
                             //ファイルリスト一時配列
@@ -1669,7 +1657,7 @@ namespace file_touroku
 
                             if (_Form1.stop_flag == false)
                             {
-                                return;
+                                break;
                             }
 
                             //データテーブルに登録

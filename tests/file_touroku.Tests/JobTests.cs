@@ -102,10 +102,18 @@ namespace file_touroku.Tests
                 Click("button1");
                 Assert.True(File.Exists(AppContext.BaseDirectory + "similar_" + id + ".png"));
                 Assert.False(File.Exists(AppContext.BaseDirectory + "other_" + id + ".png"));
+
+                // A threshold that is no number is reported, and nothing is copied.
+                File.Delete(AppContext.BaseDirectory + "similar_" + id + ".png");
+                Form.textBox15.Text = "abc";
+                Click("button1");
+                Assert.False(File.Exists(AppContext.BaseDirectory + "similar_" + id + ".png"));
+                Assert.False(File.Exists(AppContext.BaseDirectory + "other_" + id + ".png"));
             }
             finally
             {
                 File.Delete(AppContext.BaseDirectory + "similar_" + id + ".png");
+                File.Delete(AppContext.BaseDirectory + "other_" + id + ".png");
             }
         }
 
@@ -182,6 +190,15 @@ namespace file_touroku.Tests
             Form.textBox3.Text = target;
             new del_class(Form).copy_func();
             Assert.Empty(Directory.GetFiles(target));
+
+            // Stop pressed while a batch lists its first folder: the run still ends as a whole.
+            File.WriteAllLines("folder.txt", new[] { dir });
+            Form.checkBox5.Checked = true;
+            Control<TextBox>("textBox2").TextChanged += (s, e) => { if (Messages.Contains("を取得します")) Control<Button>("button2").PerformClick(); };
+            Click("button3");
+            Assert.Contains("終わりました。", Messages);
+            Assert.False(Control<PictureBox>("pictureBox1").Visible);
+            Assert.Empty(Rows());
         }
 
         [Fact]

@@ -56,8 +56,11 @@ namespace file_touroku.Tests
         {
             string dir = Folder("order");
             Picture(Path.Combine(dir, "wide.bmp"), 0, 200, 150, System.Drawing.Imaging.ImageFormat.Bmp);
-            File.SetLastWriteTime(Picture(Path.Combine(dir, "small.png"), 0, 100, 75), DateTime.Now.AddDays(-3));
-            Form.checkBox1.Checked = true;
+            string small = Picture(Path.Combine(dir, "small.png"), 0, 100, 75);
+            File.SetLastWriteTime(small, DateTime.Now.AddDays(-3));
+            // The date order goes by the last write time, whatever the progress box says.
+            File.SetLastAccessTime(small, DateTime.Now.AddDays(1));
+            Form.checkBox3.Checked = true;
             Form.textBox11.Text = "SMALL";
             Check(order);
             Assert.Equal(rows, Scan(dir));
