@@ -143,7 +143,9 @@ namespace file_touroku
       _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "mftを取得します。",2);
       _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "しばらく時間が掛かるのでお待ち下さい。",2);
 
-      Trace.Listeners.Add(new TextWriterTraceListener(Console.Out));
+      // One listener under one name, however many runs there are.
+      Trace.Listeners.Remove("mft");
+      Trace.Listeners.Add(new TextWriterTraceListener(Console.Out, "mft"));
       IEnumerable<INode> nodes = null;
       DriveInfo drive = null;
       try{
@@ -283,9 +285,8 @@ namespace file_touroku
         Parallel.ForEach<INode>(nodes,opt,node=>
         {
           if(!_Form1.stop_flag){ return;}
-          // count and prog_count are shared by all workers and updated without locking, so in
-          // parallel mode progress and the limit check are approximate.
-          count++;prog_count++;
+          // count and prog_count are shared by all workers, so they are counted up atomically.
+          System.Threading.Interlocked.Increment(ref count);System.Threading.Interlocked.Increment(ref prog_count);
           if(_Form1.checkBox3.Checked)
           {
             int int1 = 10000;
@@ -321,9 +322,9 @@ namespace file_touroku
           bool bol_node = false;
 
           if((node.Attributes & FileAttributes.Directory ) !=0)bol_node =true;
-          // The extension box is inserted into the pattern unescaped and unanchored, so "jpg" also
-          // matches "a.jpgx" or "x.jpg.bak".
-          if(!Regex.IsMatch(node.Name,"\\."+_Form1.textBox7.Text,RegexOptions.IgnoreCase))bol_node=true;
+          // The extension box is taken as plain text at the end of the name, so "jpg" matches
+          // "a.jpg" but not "a.jpgx" or "x.jpg.bak". An empty box keeps every name with a dot.
+          if(!Regex.IsMatch(node.Name,"\\."+(_Form1.textBox7.Text.Length==0?"":Regex.Escape(_Form1.textBox7.Text)+"$"),RegexOptions.IgnoreCase))bol_node=true;
  
           //取得リミットをチェック
           if(_Form1.checkBox1.Checked)
@@ -344,14 +345,12 @@ namespace file_touroku
             if(count >int1) return;
           }
       
-          int int1_size =0;
+          long int1_size =0;
           string file_Name="";
           try
           {
             file_Name = node.FullName;
-            // Sizes above int.MaxValue wrap when cast and may come out negative or zero, and such
-            // files are skipped below.
-            int1_size = (int)node.Size;
+            int1_size = (long)node.Size;
           }
 
           catch(Exception e)
@@ -415,7 +414,7 @@ namespace file_touroku
           if((node.Attributes & FileAttributes.Directory ) !=0)continue;
       
           //ファイル拡張子チェック
-          if(!Regex.IsMatch(node.Name,"\\."+_Form1.textBox7.Text,RegexOptions.IgnoreCase))continue;
+          if(!Regex.IsMatch(node.Name,"\\."+(_Form1.textBox7.Text.Length==0?"":Regex.Escape(_Form1.textBox7.Text)+"$"),RegexOptions.IgnoreCase))continue;
       
           //取得リミットをチェック
           if(_Form1.checkBox1.Checked)
@@ -436,12 +435,12 @@ namespace file_touroku
             if(count >int1) break;
           }
       
-          int int1_size =0;
+          long int1_size =0;
           string file_Name="";
           try
           {
             file_Name = node.FullName;
-            int1_size = (int)node.Size;
+            int1_size = (long)node.Size;
           }
 
           catch(Exception e)
