@@ -279,6 +279,9 @@ namespace file_touroku
            _Form1.Invoke(new del_mes(_Form1.mes1_kansu),e.Message,2);
         }
       }
+      // The extension box is taken as plain text at the end of the name, so "jpg" matches "a.jpg"
+      // but not "a.jpgx" or "x.jpg.bak". An empty box keeps every name with a dot.
+      string ext_pattern="\\."+(_Form1.textBox7.Text.Length==0?"":Regex.Escape(_Form1.textBox7.Text)+"$");
       count=0;
       if(_Form1.checkBox8.Checked)
       {
@@ -322,9 +325,7 @@ namespace file_touroku
           bool bol_node = false;
 
           if((node.Attributes & FileAttributes.Directory ) !=0)bol_node =true;
-          // The extension box is taken as plain text at the end of the name, so "jpg" matches
-          // "a.jpg" but not "a.jpgx" or "x.jpg.bak". An empty box keeps every name with a dot.
-          if(!Regex.IsMatch(node.Name,"\\."+(_Form1.textBox7.Text.Length==0?"":Regex.Escape(_Form1.textBox7.Text)+"$"),RegexOptions.IgnoreCase))bol_node=true;
+          if(!Regex.IsMatch(node.Name,ext_pattern,RegexOptions.IgnoreCase))bol_node=true;
  
           //取得リミットをチェック
           if(_Form1.checkBox1.Checked)
@@ -414,7 +415,7 @@ namespace file_touroku
           if((node.Attributes & FileAttributes.Directory ) !=0)continue;
       
           //ファイル拡張子チェック
-          if(!Regex.IsMatch(node.Name,"\\."+(_Form1.textBox7.Text.Length==0?"":Regex.Escape(_Form1.textBox7.Text)+"$"),RegexOptions.IgnoreCase))continue;
+          if(!Regex.IsMatch(node.Name,ext_pattern,RegexOptions.IgnoreCase))continue;
       
           //取得リミットをチェック
           if(_Form1.checkBox1.Checked)
