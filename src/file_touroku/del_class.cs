@@ -42,7 +42,7 @@ namespace file_touroku {
     }
 public class del_class{
      Form1 _Form1;
-        List<string> begfore_List;
+        List<string> before_List;
         Dictionary<string, string> dic_List;
         /// <summary>
         /// Every UI access from these methods goes through Invoke on this form, so they are meant
@@ -273,7 +273,7 @@ public class del_class{
         public void move_func() {
             //移動元と移動先の記録。重複確認用。
             dic_List = new Dictionary<string, string>();
-            begfore_List = new List<string>();
+            before_List = new List<string>();
 
             // 移動先フォルダー
             string folder = _Form1.textBox3.Text;
@@ -332,8 +332,8 @@ public class del_class{
 
 
                         //同じ画像の移動元と移動先を一度だけ記録する。
-                        if (begfore_List.Contains(before) == false) {
-                            begfore_List.Add(before);
+                        if (before_List.Contains(before) == false) {
+                            before_List.Add(before);
                             dic_List.Add(before, after);
                         }
 

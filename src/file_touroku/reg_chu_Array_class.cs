@@ -20,25 +20,25 @@ namespace file_touroku
         }
 
         /// <summary>
-        /// Adds the first capture group of every match of the uketori2 pattern in uketori to
-        /// watashi, skipping values already present, and returns the same list. An invalid pattern
+        /// Adds the first capture group of every match of the reg_st pattern in text to
+        /// str_list, skipping values already present, and returns the same list. An invalid pattern
         /// is reported and the list is returned unchanged.
         /// </summary>
-        public List<string> reg_chu_kan_Array(string uketori,string uketori2,List<string>watashi)
+        public List<string> reg_chu_kan_Array(string text,string reg_st,List<string> str_list)
         {
             try
             {
-              Regex reg = new  Regex(uketori2,RegexOptions.IgnoreCase);
-              for (Match m = reg.Match(uketori) ;m.Success; m=m.NextMatch())
+              Regex reg = new  Regex(reg_st,RegexOptions.IgnoreCase);
+              for (Match m = reg.Match(text) ;m.Success; m=m.NextMatch())
               {
-                if(!watashi.Contains(m.Groups[1].Value)) watashi.Add(m.Groups[1].Value);
+                if(!str_list.Contains(m.Groups[1].Value)) str_list.Add(m.Groups[1].Value);
               }
             }
             catch(Exception ex)
             {
-              _Form1.Invoke(new del_mes(_Form1.mes1_kansu), uketori + ":エラー：" + ex.Message,2);
+              _Form1.Invoke(new del_mes(_Form1.mes1_kansu), text + ":エラー：" + ex.Message,2);
             }
-            return watashi;
+            return str_list;
         }
     }
 }
