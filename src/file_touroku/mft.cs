@@ -15,7 +15,6 @@ using System.Security.Principal;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using static file_touroku.Form1;
 
 namespace file_touroku
 {
@@ -160,12 +159,12 @@ namespace file_touroku
       }
 
       catch (Exception e) {
-        // On failure nodes stays null and AnalyzeSimilarity returns at once, so the run still
+        // On failure nodes stays null and nodes_table_insert returns at once, so the run still
         // finishes with the time and end messages.
         _Form1.Invoke(new del_mes(_Form1.mes1_kansu), e.Message,2);
       }
       
-      AnalyzeSimilarity(nodes,drive);
+      nodes_table_insert(nodes,drive);
 
       try
       {
@@ -211,7 +210,7 @@ namespace file_touroku
     /// checkBox8, then passes it to table_insert. Returns early, without inserting, whenever
     /// stop_flag is cleared.
     /// </summary>
-    private void AnalyzeSimilarity(IEnumerable<INode> nodes, DriveInfo driveInfo)
+    private void nodes_table_insert(IEnumerable<INode> nodes, DriveInfo driveInfo)
     {
       if(nodes == null) return;
       List<string>files_Arraylists=new List<string>();
@@ -220,8 +219,7 @@ namespace file_touroku
         _Form1.Invoke(new progDelegate(_Form1.prog),0,1);
         // Sets the progress bar maximum to the total node count, directories included, so progress
         // by count stays within range.
-        int int1 = nodes.Count();
-        _Form1.Invoke(new progDelegate(_Form1.prog),int1,2);
+        _Form1.Invoke(new progDelegate(_Form1.prog),nodes.Count(),2);
       }
 
       int NodeCount=0;
@@ -249,16 +247,16 @@ namespace file_touroku
 
       if(_Form1.checkBox8.Checked)
       {
-        string __up_down_int3_nodes_count =_Form1.textBox10.Text;
+        string thread_text =_Form1.textBox10.Text;
         // The thread count stays 1 if the box is empty or not a number, and is then clamped to
         // between 1 and the node count.
-        int up_down_int3_nodes_count=1;
+        int threadct=1;
 
-        if(__up_down_int3_nodes_count.Equals("")==false)
+        if(thread_text.Equals("")==false)
         {
           try
           {
-            up_down_int3_nodes_count = int.Parse(__up_down_int3_nodes_count);
+            threadct = int.Parse(thread_text);
           }
           catch(Exception e) 
           {
@@ -267,12 +265,12 @@ namespace file_touroku
         }
 
         // Shows the text as typed, not the clamped value actually used.
-        _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "スレッド数：" + __up_down_int3_nodes_count,2);
+        _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "スレッド数：" + thread_text,2);
         try
         {
-          if(up_down_int3_nodes_count > nodes.Count()) up_down_int3_nodes_count = nodes.Count();
-          if(up_down_int3_nodes_count < 1)  up_down_int3_nodes_count =1;
-          opt.MaxDegreeOfParallelism = up_down_int3_nodes_count;
+          if(threadct > nodes.Count()) threadct = nodes.Count();
+          if(threadct < 1)  threadct =1;
+          opt.MaxDegreeOfParallelism = threadct;
         }
         catch(Exception e) 
         {
@@ -292,11 +290,11 @@ namespace file_touroku
           System.Threading.Interlocked.Increment(ref count);System.Threading.Interlocked.Increment(ref prog_count);
           if(_Form1.checkBox3.Checked)
           {
-            int int1 = 10000;
-            string int1_s =_Form1.textBox4.Text;
+            int prog_interval = 10000;
+            string prog_interval_text =_Form1.textBox4.Text;
             try
             {
-              int1 = int.Parse(int1_s);
+              prog_interval = int.Parse(prog_interval_text);
             }
             catch (Exception e)
             {
@@ -304,9 +302,9 @@ namespace file_touroku
               _Form1.Invoke(new del_mes(_Form1.mes1_kansu),"プログレスバーを更新する間隔に数値以外の文字列があると思われます。", 2);
             }
       
-            // The progress bar is updated once every int1 nodes, 10000 by default when the box
-            // holds no number.
-            if(prog_count >int1)
+            // The progress bar is updated once every prog_interval nodes, 10000 by default when
+            // the box holds no number.
+            if(prog_count >prog_interval)
             {
               try
               {
@@ -330,11 +328,11 @@ namespace file_touroku
           //取得リミットをチェック
           if(_Form1.checkBox1.Checked)
           {
-            int int1 = 10000;
-            string string_tmp = _Form1.textBox1.Text;
+            int node_limit = 10000;
+            string node_limit_text = _Form1.textBox1.Text;
             try
             {
-              int1 = int.Parse(string_tmp);
+              node_limit = int.Parse(node_limit_text);
             }
             catch(Exception e) 
             {
@@ -343,15 +341,15 @@ namespace file_touroku
             }
             // The limit counts every node visited, directories and other extensions included, not
             // only accepted files.
-            if(count >int1) return;
+            if(count >node_limit) return;
           }
       
-          long int1_size =0;
+          long node_size =0;
           string file_Name="";
           try
           {
             file_Name = node.FullName;
-            int1_size = (long)node.Size;
+            node_size = (long)node.Size;
           }
 
           catch(Exception e)
@@ -360,8 +358,8 @@ namespace file_touroku
           }
 
           //ファイルサイズが、０バイトは省く
-          if(int1_size ==0)bol_node=true;
-          if(int1_size<0)bol_node=true;
+          if(node_size ==0)bol_node=true;
+          if(node_size<0)bol_node=true;
           if(bol_node == false)
           {
             // The list is shared by all workers, so additions are locked.
@@ -383,11 +381,11 @@ namespace file_touroku
 
           if(_Form1.checkBox3.Checked)
           {
-            int int1 = 10000;
-            string int1_s =_Form1.textBox4.Text;
+            int prog_interval = 10000;
+            string prog_interval_text =_Form1.textBox4.Text;
             try
             {
-              int1 = int.Parse(int1_s);
+              prog_interval = int.Parse(prog_interval_text);
             }
             catch (Exception e)
             {
@@ -395,7 +393,7 @@ namespace file_touroku
               _Form1.Invoke(new del_mes(_Form1.mes1_kansu),"プログレスバーを更新する間隔に数値以外の文字列があると思われます。",2);
             }
       
-            if(prog_count >int1)
+            if(prog_count >prog_interval)
             {
               try
               {
@@ -420,11 +418,11 @@ namespace file_touroku
           //取得リミットをチェック
           if(_Form1.checkBox1.Checked)
           {
-            int int1 = 10000;
-            string string_tmp = _Form1.textBox1.Text;
+            int node_limit = 10000;
+            string node_limit_text = _Form1.textBox1.Text;
             try
             {
-              int1 = int.Parse(string_tmp);
+              node_limit = int.Parse(node_limit_text);
             }
             catch(Exception e) 
             {
@@ -433,15 +431,15 @@ namespace file_touroku
             }
             // Unlike the parallel branch, reaching the limit stops the whole loop instead of
             // skipping a single node.
-            if(count >int1) break;
+            if(count >node_limit) break;
           }
       
-          long int1_size =0;
+          long node_size =0;
           string file_Name="";
           try
           {
             file_Name = node.FullName;
-            int1_size = (long)node.Size;
+            node_size = (long)node.Size;
           }
 
           catch(Exception e)
@@ -450,8 +448,8 @@ namespace file_touroku
           }
 
           //ファイルサイズが、０バイトは省く
-          if(int1_size ==0)continue;
-          if(int1_size<0)continue;
+          if(node_size ==0)continue;
+          if(node_size<0)continue;
 
           files_Arraylists.Add(file_Name);
         } 
