@@ -51,7 +51,7 @@ namespace file_touroku
             //指定されたファイルとフォルダからファイルを読み取る。
             //
 
-            foreach (var get_tex1 in _Form1.strFileName)
+            foreach (var dropped_path in _Form1.strFileName)
             {
                 // stop_flag true means running. The stop button sets it to false, and every loop
                 // checks it to end early.
@@ -61,20 +61,20 @@ namespace file_touroku
                 }
 
                 //ファイルだったら
-                if (File.Exists(@get_tex1))
+                if (File.Exists(dropped_path))
                 {
-                    files_Arraylists.Add(get_tex1);
+                    files_Arraylists.Add(dropped_path);
                 }
                 //フォルダだったら
-                if (Directory.Exists(@get_tex1))
+                if (Directory.Exists(dropped_path))
                 {
-                    files_Arraylists.AddRange(folder_get(@get_tex1));
+                    files_Arraylists.AddRange(folder_get(dropped_path));
                 }
                 if (_Form1.stop_flag == false)
                 {
                     break;
                 }
-            }//foreach (var get_tex1 in _Form1.strFileName)
+            }//foreach (var dropped_path in _Form1.strFileName)
 
             table_insert(files_Arraylists);
 
@@ -141,8 +141,7 @@ namespace file_touroku
             {
                 try
                 {
-                    Encoding encoding_utf8 = Encoding.UTF8;
-                    first_check_texLines = File.ReadAllLines(txt_filepath1, encoding_utf8);
+                    first_check_texLines = File.ReadAllLines(txt_filepath1, Encoding.UTF8);
                 }
                 catch (Exception ex)
                 {
@@ -150,7 +149,7 @@ namespace file_touroku
                 }
             }
 
-            bool aru_camp = false;
+            bool already_saved = false;
 
             if (first_check_texLines != null)
             {
@@ -164,7 +163,7 @@ namespace file_touroku
                             // different case is appended again.
                             if (path == a_first_check_texLines)
                             {
-                                aru_camp = true;
+                                already_saved = true;
                             }
                         }
                     }
@@ -175,7 +174,7 @@ namespace file_touroku
                 }
             }
             //リストに同じパスが無い
-            if (aru_camp == false)
+            if (already_saved == false)
             {
                 //値を乗せる。
                 StreamWriter sw = null;
@@ -246,9 +245,7 @@ namespace file_touroku
             stopWatch.Start();
 
             //ファイルリスト一時配列
-            List<string> str_list = new List<string>();
-
-            str_list = folder_get(folder);
+            List<string> str_list = folder_get(folder);
 
             //データテーブルに登録
             table_insert(str_list);
@@ -422,7 +419,7 @@ namespace file_touroku
                         DataRow dataRow = dataTable1.NewRow();
 
                         //ファイルサイズ。
-                        string FileSize_reis_str = "";
+                        string file_size_str = "";
                         //画像の幅
                         int width = 0;
                         //画像の高さ
@@ -441,10 +438,8 @@ namespace file_touroku
                         {
                             //更新日取得
                             dateTime = File.GetLastWriteTime(path);
-                            string fileshelpText = Path.GetFileName(path);
                             var file = new FileInfo(path);
-                            long up_file_size1 = file.Length;
-                            FileSize_reis_str = up_file_size1.ToString();
+                            file_size_str = file.Length.ToString();
 
                             // Image.FromFile holds the file open until the image is disposed. The
                             // using block releases it before the next file. A file that cannot be
@@ -497,7 +492,7 @@ namespace file_touroku
                             dataRow["size"] = size;
                             dataRow["width"] = width;
                             dataRow["width_height"] = width_height;
-                            dataRow["GetDetails_size"] = FileSize_reis_str;
+                            dataRow["GetDetails_size"] = file_size_str;
                             dataTable1.Rows.Add(dataRow);
                         }
                         catch (Exception ex)
@@ -714,8 +709,6 @@ namespace file_touroku
                         //入力した文字でチェックを付ける。
                         if (_Form1.radioButton19.Checked == true || _Form1.radioButton18.Checked == true)
                         {
-                            int count1_prog3_kyu = 0;
-
                             //コピー挿入
                             foreach (DataRow dataRow in kyu_dataRow2)
                             {
@@ -724,8 +717,6 @@ namespace file_touroku
                                     return;
                                 }
 
-                                count1_prog3_kyu += 1;
-
                                 try
                                 {
                                     string text_kyu1 = dataRow["width_height"].ToString();
@@ -733,7 +724,6 @@ namespace file_touroku
                                     string filesize_kyu1_str = dataRow["GetDetails_size"].ToString();
                                     ulong hash_kyu1 = (ulong)dataRow["hash"];
                                     string FileName_kyu1 = Path.GetFileName(path_kyu1);
-                                    int width_kyu1 = (int)dataRow["width"];
                                     long filesize_kyu1_int = (long)dataRow["size"];
                                     var date_kyu1 = DateTime.Parse(dataRow["date"].ToString());
 
@@ -749,8 +739,8 @@ namespace file_touroku
                                     if (_Form1.radioButton18.Checked == true)
                                     {
                                         // textBox11 is a regex pattern. With radioButton18 the
-                                        // paths that match are checked; with radioButton19 (at
-                                        // 755) the paths that do not match are checked. An invalid
+                                        // paths that match are checked; with radioButton19 the
+                                        // paths that do not match are checked. An invalid
                                         // pattern throws, the row is skipped and the message is
                                         // shown.
                                         if ((Regex.IsMatch(path_kyu1, moji_text1, RegexOptions.IgnoreCase)) == true)
@@ -807,7 +797,7 @@ namespace file_touroku
                         }
                         else
                         {
-                            int count1_prog3_sayouzyouJyou = 0;
+                            int group_row_count = 0;
 
                             //コピー挿入
                             foreach (DataRow dataRow in kyu_dataRow2)
@@ -817,7 +807,7 @@ namespace file_touroku
                                     return;
                                 }
 
-                                count1_prog3_sayouzyouJyou += 1;
+                                group_row_count += 1;
 
                                 try
                                 {
@@ -826,20 +816,19 @@ namespace file_touroku
                                     string filesize_kyu1_str = dataRow["GetDetails_size"].ToString();
                                     ulong hash_kyu1 = (ulong)dataRow["hash"];
                                     string FileName_kyu1 = Path.GetFileName(path_kyu1);
-                                    int width_kyu1 = (int)dataRow["width"];
                                     long filesize_kyu1_int = (long)dataRow["size"];
                                     var date_kyu1 = DateTime.Parse(dataRow["date"].ToString());
 
                                     System.Data.DataRow dataRow2 = dataTable2.NewRow();
 
                                     //1つ目
-                                    if (count1_prog3_sayouzyouJyou == 1)
+                                    if (group_row_count == 1)
                                     {
                                         //クリアする
                                         dataRow2["check"] = false;
                                     }
                                     //2つ以上
-                                    if (count1_prog3_sayouzyouJyou > 1)
+                                    if (group_row_count > 1)
                                     {
                                         //チェックマーク
                                         dataRow2["check"] = true;
@@ -892,8 +881,8 @@ namespace file_touroku
         //類似画像を検索する。Listに画像のパスを入れて、ParallelのForEachで、1行ずつ取り出す。
         public void search2(List<string> files_Arraylists)
         {
-            //カレントフォルダの現在値
-            string curent_Dir = AppContext.BaseDirectory;
+            //プログラムのフォルダ
+            string app_Dir = AppContext.BaseDirectory;
 
             //ハッシュ
             ulong imageHash2 = 0;
@@ -1005,16 +994,16 @@ namespace file_touroku
 
             if (_Form1.checkBox8.Checked == true)
             {
-                string del_text = (_Form1.textBox10.Text);
+                string thread_text = (_Form1.textBox10.Text);
 
                 //指定スレッド数
                 int threadct = 1;
-                if (!(string.IsNullOrEmpty(del_text)))
+                if (!(string.IsNullOrEmpty(thread_text)))
                 {
                     try
                     {
                         // A non-numeric entry reports the parse error and leaves threadct at 1.
-                        threadct = int.Parse(del_text);
+                        threadct = int.Parse(thread_text);
                     }
                     catch (Exception ex)
                     {
@@ -1022,7 +1011,7 @@ namespace file_touroku
                     }
                 }
 
-                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "スレッド数：" + del_text, 2);
+                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "スレッド数：" + thread_text, 2);
 
                 //threadctの値が、get_ulrのサイズより大きければ、get_urlのサイズの値にし、MaxDegreeOfParallelism最大並列度に値を代入する。
                 try
@@ -1108,26 +1097,26 @@ namespace file_touroku
                         //ハッシュを代入する変数
                         ulong main_hash_ulong = 0;
 
-                        System.IO.FileStream fsvb1 = null;
+                        System.IO.FileStream file_stream = null;
                         try
                         {
-                            fsvb1 = System.IO.File.OpenRead(get_url);
+                            file_stream = System.IO.File.OpenRead(get_url);
 
 
                             if (_Form1.radioButton17.Checked == true)
                             {
                                 AverageHash averageHash = new AverageHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(averageHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(averageHash, file_stream);
                             }
                             if (_Form1.radioButton16.Checked == true)
                             {
                                 PerceptualHash perceptualHash = new PerceptualHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(perceptualHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(perceptualHash, file_stream);
                             }
                             if (_Form1.radioButton15.Checked == true)
                             {
                                 DifferenceHash differenceHash = new DifferenceHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(differenceHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(differenceHash, file_stream);
                             }
                         }
                         catch (Exception ex)
@@ -1136,12 +1125,12 @@ namespace file_touroku
                         }
                         finally
                         {
-                            if (fsvb1 != null)
+                            if (file_stream != null)
                             {
                                 try
                                 {
-                                    fsvb1.Close();
-                                    fsvb1.Dispose();
+                                    file_stream.Close();
+                                    file_stream.Dispose();
                                 }
                                 catch (Exception)
                                 {
@@ -1160,20 +1149,20 @@ namespace file_touroku
                             // 56/64 = 87.5. The test below is strict, so a threshold of 87.5 does
                             // not copy an image scoring exactly 87.5, and a threshold of 100 never
                             // copies.
-                            double se_percent = CompareHash.Similarity(main_hash_ulong, imageHash2);
+                            double similarity = CompareHash.Similarity(main_hash_ulong, imageHash2);
 
                             //ハッシュを比較する。
-                            if (percent_d < se_percent)
+                            if (percent_d < similarity)
                             {
-                                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), get_url + ":一致率:" + se_percent.ToString() + "：一致率が高いのでコピーします。", 2);
+                                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), get_url + ":一致率:" + similarity.ToString() + "：一致率が高いのでコピーします。", 2);
 
-                                //カレントフォルダにファイル名だけをつけて保存する。
-                                string sub_dir_kenkei = Path.GetFileName(get_url);
+                                //プログラムのフォルダにファイル名だけをつけて保存する。
+                                string file_name = Path.GetFileName(get_url);
                                 // BaseDirectory ends with a directory separator, so plain
                                 // concatenation gives a path inside the application folder. Only
                                 // the file name is kept, so of several matches with the same name
                                 // only the first copy is made; the Exists check skips the rest.
-                                string main_dir_path_kenkei = curent_Dir + sub_dir_kenkei;
+                                string copy_path = app_Dir + file_name;
 
                                 //
                                 //画像ファイルをコピー
@@ -1182,12 +1171,12 @@ namespace file_touroku
                                 if ((File.Exists(get_url)))
                                 {
                                     //存在するか確認する。
-                                    if (!(File.Exists(main_dir_path_kenkei)))
+                                    if (!(File.Exists(copy_path)))
                                     {
                                         try
                                         {
                                             //ファイルをコピーする。
-                                            File.Copy(get_url, main_dir_path_kenkei);
+                                            File.Copy(get_url, copy_path);
                                         }
                                         catch (Exception ex)
                                         {
@@ -1244,26 +1233,26 @@ namespace file_touroku
                         //ハッシュを代入する変数
                         ulong main_hash_ulong = 0;
 
-                        System.IO.FileStream fsvb1 = null;
+                        System.IO.FileStream file_stream = null;
                         try
                         {
-                            fsvb1 = System.IO.File.OpenRead(get_url);
+                            file_stream = System.IO.File.OpenRead(get_url);
 
 
                             if (_Form1.radioButton17.Checked == true)
                             {
                                 AverageHash averageHash = new AverageHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(averageHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(averageHash, file_stream);
                             }
                             if (_Form1.radioButton16.Checked == true)
                             {
                                 PerceptualHash perceptualHash = new PerceptualHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(perceptualHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(perceptualHash, file_stream);
                             }
                             if (_Form1.radioButton15.Checked == true)
                             {
                                 DifferenceHash differenceHash = new DifferenceHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(differenceHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(differenceHash, file_stream);
                             }
                         }
                         catch (Exception)
@@ -1271,12 +1260,12 @@ namespace file_touroku
                         }
                         finally
                         {
-                            if (fsvb1 != null)
+                            if (file_stream != null)
                             {
                                 try
                                 {
-                                    fsvb1.Close();
-                                    fsvb1.Dispose();
+                                    file_stream.Close();
+                                    file_stream.Dispose();
                                 }
                                 catch (Exception)
                                 {
@@ -1289,19 +1278,19 @@ namespace file_touroku
                             return;
                         }
                         {
-                            double se_percent = CompareHash.Similarity(main_hash_ulong, imageHash2);
+                            double similarity = CompareHash.Similarity(main_hash_ulong, imageHash2);
 
                             //ハッシュを比較する。
-                            if (percent_d < se_percent)
+                            if (percent_d < similarity)
                             {
-                                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), get_url + ":一致率:" + se_percent.ToString() + "：一致率が高いのでコピーします。", 2);
+                                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), get_url + ":一致率:" + similarity.ToString() + "：一致率が高いのでコピーします。", 2);
 
-                                //カレントフォルダにファイル名だけをつけて保存する。
-                                string sub_dir_kenkei = Path.GetFileName(get_url);
+                                //プログラムのフォルダにファイル名だけをつけて保存する。
+                                string file_name = Path.GetFileName(get_url);
                                 // Same target rule as the sequential branch: only the first of
                                 // several same-named matches is copied into the application
                                 // folder.
-                                string main_dir_path_kenkei = curent_Dir + sub_dir_kenkei;
+                                string copy_path = app_Dir + file_name;
 
                                 //
                                 //画像ファイルをコピー
@@ -1310,12 +1299,12 @@ namespace file_touroku
                                 if ((File.Exists(get_url)))
                                 {
                                     //存在するか確認する。
-                                    if (!(File.Exists(main_dir_path_kenkei)))
+                                    if (!(File.Exists(copy_path)))
                                     {
                                         try
                                         {
                                             //ファイルをコピーする。
-                                            File.Copy(get_url, main_dir_path_kenkei);
+                                            File.Copy(get_url, copy_path);
                                         }
                                         catch (Exception ex)
                                         {
@@ -1344,15 +1333,15 @@ namespace file_touroku
             //Parallel.ForEachバリエーションの時だけ行なう。
             if (_Form1.checkBox8.Checked == true)
             {
-                string del_text = (_Form1.textBox10.Text);
+                string thread_text = (_Form1.textBox10.Text);
 
                 //指定スレッド数
                 int threadct = 1;
-                if (!(string.IsNullOrEmpty(del_text)))
+                if (!(string.IsNullOrEmpty(thread_text)))
                 {
                     try
                     {
-                        threadct = int.Parse(del_text);
+                        threadct = int.Parse(thread_text);
                     }
                     catch (Exception ex)
                     {
@@ -1360,7 +1349,7 @@ namespace file_touroku
                     }
                 }
 
-                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "スレッド数：" + del_text, 2);
+                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "スレッド数：" + thread_text, 2);
 
                 //threadctの値が、get_ulrのサイズより大きければ、get_urlのサイズの値にし、MaxDegreeOfParallelism最大並列度に値を代入する。
                 try
@@ -1446,26 +1435,26 @@ namespace file_touroku
                         //ハッシュを代入する変数
                         ulong main_hash_ulong = 0;
 
-                        System.IO.FileStream fsvb1 = null;
+                        System.IO.FileStream file_stream = null;
                         try
                         {
-                            fsvb1 = System.IO.File.OpenRead(get_url);
+                            file_stream = System.IO.File.OpenRead(get_url);
 
 
                             if (_Form1.radioButton17.Checked == true)
                             {
                                 AverageHash averageHash = new AverageHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(averageHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(averageHash, file_stream);
                             }
                             if (_Form1.radioButton16.Checked == true)
                             {
                                 PerceptualHash perceptualHash = new PerceptualHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(perceptualHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(perceptualHash, file_stream);
                             }
                             if (_Form1.radioButton15.Checked == true)
                             {
                                 DifferenceHash differenceHash = new DifferenceHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(differenceHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(differenceHash, file_stream);
                             }
                         }
                         catch (Exception ex)
@@ -1474,12 +1463,12 @@ namespace file_touroku
                         }
                         finally
                         {
-                            if (fsvb1 != null)
+                            if (file_stream != null)
                             {
                                 try
                                 {
-                                    fsvb1.Close();
-                                    fsvb1.Dispose();
+                                    file_stream.Close();
+                                    file_stream.Dispose();
                                 }
                                 catch (Exception ex)
                                 {
@@ -1541,24 +1530,24 @@ namespace file_touroku
                         //ハッシュを代入する変数
                         ulong main_hash_ulong = 0;
 
-                        System.IO.FileStream fsvb1 = null;
+                        System.IO.FileStream file_stream = null;
                         try
                         {
-                            fsvb1 = System.IO.File.OpenRead(get_url);
+                            file_stream = System.IO.File.OpenRead(get_url);
                             if (_Form1.radioButton17.Checked == true)
                             {
                                 AverageHash averageHash = new AverageHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(averageHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(averageHash, file_stream);
                             }
                             if (_Form1.radioButton16.Checked == true)
                             {
                                 PerceptualHash perceptualHash = new PerceptualHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(perceptualHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(perceptualHash, file_stream);
                             }
                             if (_Form1.radioButton15.Checked == true)
                             {
                                 DifferenceHash differenceHash = new DifferenceHash();
-                                main_hash_ulong = ImageHashExtensions.Hash(differenceHash, fsvb1);
+                                main_hash_ulong = ImageHashExtensions.Hash(differenceHash, file_stream);
                             }
                         }
                         catch (Exception)
@@ -1566,12 +1555,12 @@ namespace file_touroku
                         }
                         finally
                         {
-                            if (fsvb1 != null)
+                            if (file_stream != null)
                             {
                                 try
                                 {
-                                    fsvb1.Close();
-                                    fsvb1.Dispose();
+                                    file_stream.Close();
+                                    file_stream.Dispose();
                                 }
                                 catch (Exception)
                                 {
@@ -1626,8 +1615,7 @@ namespace file_touroku
             {
                 try
                 {
-                    Encoding encoding_utf8 = Encoding.UTF8;
-                    first_check_texLines = File.ReadAllLines(filepath_moto, encoding_utf8);
+                    first_check_texLines = File.ReadAllLines(filepath_moto, Encoding.UTF8);
                 }
                 catch (Exception ex)
                 {
@@ -1651,9 +1639,7 @@ namespace file_touroku
                             }
 
                             //ファイルリスト一時配列
-                            List<string> str_list = new List<string>();
-
-                            str_list = folder_get(item_txt_files);
+                            List<string> str_list = folder_get(item_txt_files);
 
                             if (_Form1.stop_flag == false)
                             {
@@ -2224,15 +2210,15 @@ namespace file_touroku
             //コマンドプロンプトで取得
             if (_Form1.radioButton5.Checked == true)
             {
-                string kariStr1 = cmd_get(folder_path);
+                string dir_output = cmd_get(folder_path);
 
-                var reg_kyuu_chuu = new reg_chu_Array_class(_Form1);
+                var reg_chu_Array = new reg_chu_Array_class(_Form1);
 
                 List<string> str_list = new List<string>();
 
                 // Each match runs from a drive letter such as C:\ to the end of its line. Lines
                 // without a drive-letter path, such as blank lines, are dropped here.
-                str_list = reg_kyuu_chuu.reg_chu_kan_Array(kariStr1, @"([a-zA-Z]:\\.*)", str_list);
+                str_list = reg_chu_Array.reg_chu_kan_Array(dir_output, @"([a-zA-Z]:\\.*)", str_list);
 
                 foreach (var get_str_list in str_list)
                 {
@@ -2253,7 +2239,7 @@ namespace file_touroku
                         string get_url_trim = get_str_list.Trim();
 
                         //ファイルの存在確認
-                        if (File.Exists(@get_url_trim))
+                        if (File.Exists(get_url_trim))
                         {
                             files_Arraylists.Add(get_url_trim);
                         }
@@ -2264,22 +2250,22 @@ namespace file_touroku
             if (_Form1.radioButton6.Checked == true)
             {
                 //GetFilesで取得
-                string soeji_text1 = "*";
+                string search_mask = "*";
                 // With checkBox9 the textBox9 mask replaces "*". The extension regex below still
                 // applies, so a mask such as *.txt yields no files.
                 if (_Form1.checkBox9.Checked == true)
                 {
-                    soeji_text1 = (_Form1.textBox9.Text);
+                    search_mask = (_Form1.textBox9.Text);
                 }
                 //foreachを使用して、ディレクトリ以下すべて取得
-                foreach (var f in Directory.GetFiles(@folder_path, soeji_text1, SearchOption.AllDirectories))
+                foreach (var f in Directory.GetFiles(folder_path, search_mask, SearchOption.AllDirectories))
                 {
                     //検索するファイルの拡張子
-                    string tyoi_henkoukan1 = @"\.(jpg|jpeg|png|bmp|gif)$";
+                    string ext_pattern = @"\.(jpg|jpeg|png|bmp|gif)$";
                     // A GetFiles mask takes a single pattern, so the image extensions are filtered
                     // here instead. The match is case-insensitive and anchored at the end of the
                     // path.
-                    if ((Regex.IsMatch(f, tyoi_henkoukan1, RegexOptions.IgnoreCase)) == true)
+                    if ((Regex.IsMatch(f, ext_pattern, RegexOptions.IgnoreCase)) == true)
                     {
                         if (File.Exists(f))
                         {
@@ -2292,20 +2278,20 @@ namespace file_touroku
             if (_Form1.radioButton4.Checked == true)
             {
                 //EnumerateFilesで取得
-                string soeji_text1 = "*";
+                string search_mask = "*";
                 if (_Form1.checkBox9.Checked == true)
                 {
-                    soeji_text1 = (_Form1.textBox9.Text);
+                    search_mask = (_Form1.textBox9.Text);
                 }
                 //foreachを使用して、ディレクトリ以下すべて取得
 
-                foreach (var f in Directory.EnumerateFiles(@folder_path, soeji_text1, SearchOption.AllDirectories))
+                foreach (var f in Directory.EnumerateFiles(folder_path, search_mask, SearchOption.AllDirectories))
                 {
                     //検索するファイルの拡張子
-                    string tyoi_henkoukan1 = @"\.(jpg|jpeg|png|bmp|gif)$";
+                    string ext_pattern = @"\.(jpg|jpeg|png|bmp|gif)$";
                     // EnumerateFiles yields paths while the folder is still being walked. It uses
                     // the same extension filter as the GetFiles branch.
-                    if ((Regex.IsMatch(f, tyoi_henkoukan1, RegexOptions.IgnoreCase)) == true)
+                    if ((Regex.IsMatch(f, ext_pattern, RegexOptions.IgnoreCase)) == true)
                     {
                         if (File.Exists(f))
                         {
@@ -2347,7 +2333,7 @@ namespace file_touroku
                 // The path is wrapped in double quotes so a folder with spaces reaches dir as one
                 // argument. /s recurses into subfolders and /b prints bare full paths, one per
                 // line, which folder_get then picks out with a regex.
-                pro_p.StartInfo.Arguments = "/c dir /s /b \"" + @path + "\"";
+                pro_p.StartInfo.Arguments = "/c dir /s /b \"" + path + "\"";
 
                 pro_p.Start();
                 result = pro_p.StandardOutput.ReadToEnd();
